@@ -1,0 +1,19 @@
+/// <summary>
+/// One shared instance of a plain (not component) class, made on first use.
+/// </summary>
+public class Singleton<T> where T : class, new()
+{
+    private static T _instance;
+
+    public static T Instance
+    {
+        get
+        {
+            if (_instance == null)
+            {
+                _instance = new T();
+            }
+            return _instance;
+        }
+    }
+}
