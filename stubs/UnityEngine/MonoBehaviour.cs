@@ -155,6 +155,9 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> pendingStart = new List<MonoBehaviour>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Object> pendingDestroy = new List<Object>();
+        /// <summary>
+        /// The number of the frame running now, or of the last one between frames.
+        /// </summary>
         internal static int frameCount;
 
         /// <summary>
@@ -163,6 +166,7 @@ namespace UnityEngine
         /// </summary>
         public static void RunFrame()
         {
+            frameCount++;
             MonoBehaviour[] starting = pendingStart.ToArray();
             pendingStart.Clear();
             foreach (MonoBehaviour mb in starting)
@@ -212,7 +216,6 @@ namespace UnityEngine
                 Object.DestroyImmediate(obj);
             }
 
-            frameCount++;
             Time.time = frameCount * Time.deltaTime;
         }
 
