@@ -1,5 +1,5 @@
-// Test helper: a content folder of this machine made from the example's placeholder bundles, the
-// engine's paths pointed at it, and the game started as the engine starts it.
+// Test helper: a content folder of this machine copied from the example's (its placeholder bundles
+// and lua/Main.lua), the engine's paths pointed at it, and the game started as the engine starts it.
 using System;
 using System.IO;
 using System.Runtime.CompilerServices;
@@ -17,10 +17,10 @@ static class GameContent
     {
         EngineLoop.Reset();
         Root = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
-        Copy(Path.Combine(ExampleContent(), "StreamingAssets"), Path.Combine(Root, "streaming"));
-        Application.streamingAssetsPath = Path.Combine(Root, "streaming");
+        Copy(ExampleContent(), Root);
+        Application.dataPath = Root;
+        Application.streamingAssetsPath = Path.Combine(Root, "StreamingAssets");
         Application.persistentDataPath = Path.Combine(Root, "persistent");
-        Application.dataPath = Path.Combine(Root, "data");
         Directory.CreateDirectory(Application.persistentDataPath);
     }
 

@@ -27,6 +27,7 @@ namespace LuaFramework {
             Object.DontDestroyOnLoad(managerObject);
             managers.Clear();
             AddManager<ResourceManager>("ResourceManager");
+            AddManager<LuaManager>("LuaManager");
         }
 
         private void AddManager<T>(string name) where T : Manager {
