@@ -90,11 +90,13 @@ public class LoadAssetBundleItem
             yield break;
         }
 
-        // On error the state stays LOAIND and no callbacks run, so waiting callers are never
-        // notified.
+        // On error no callbacks run; the entry leaves the downloading table, so a later request
+        // loads the bundle anew.
         if (loadAssetBundleWWW.error != null)
         {
             Debug.LogError("loadAssetBundleWWW error:" + fullPath);
+            resourceManager.m_DownloadingAssetBundleItems.Remove(assetBundlePath);
+            Recycle();
             yield break;
         }
 

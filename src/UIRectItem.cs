@@ -71,7 +71,7 @@ public class UIRectItem : MonoBehaviour
             this.gameObject.name = index < 10 ? ("0" + index) : ("" + index);
             if (index == -1)
             {
-                this.transform.position = warpContent.GetLocalPositionByIndex(-1);
+                this.transform.localPosition = warpContent.GetLocalPositionByIndex(-1);
                 this.gameObject.name = "Dispose";
                 if (warpContent.onDisposeItem != null)
                 {

@@ -106,9 +106,9 @@ public class UIScrollContent : MonoBehaviour, IDragHandler, IEndDragHandler
             return;
         }
         bool direction = false;
-        // Only the sign of the final drag delta picks the direction. A negative x advances to the
+        // The drag from where it was pressed picks the direction. A negative x advances to the
         // next index.
-        if (eventData.delta.x < 0)           //左拖
+        if (eventData.position.x - eventData.pressPosition.x < 0)           //左拖
         {
             if (currentIndex >= maxIndex)
             {

@@ -166,6 +166,8 @@ public class StartTests
         Directory.CreateDirectory(Path.GetDirectoryName(downloaded));
         File.WriteAllText(downloaded, "Sprite icon\n");
         Assert.Equal("file:///" + downloaded, rm.GetFilePath("ui/a.unity3d"));
+        Application.platform = RuntimePlatform.WindowsEditor;
+        Assert.Equal("file:///" + downloaded, rm.GetFilePath("ui/a.unity3d"));
 
         Application.platform = RuntimePlatform.Android;
         Assert.Equal(Application.streamingAssetsPath + "/PLATFROM_/android/ui/a.unity3d", rm.GetFilePath("ui/a.unity3d"));
@@ -177,7 +179,7 @@ public class StartTests
     }
 
     [Fact]
-    public void AMissingBundleLogsAnErrorAndNeverCallsBack()
+    public void AMissingBundleLogsAnErrorNeverCallsBackAndLoadsWhenAskedOnceItIsThere()
     {
         ResourceManager rm = StartWithManifest();
         StringWriter errors = new StringWriter();
@@ -197,5 +199,10 @@ public class StartTests
         Assert.False(called);
         Assert.Contains("loadAssetBundleWWW error", errors.ToString());
         Assert.False(rm.m_LoadedAssetBundles.ContainsKey("ui/missing.unity3d"));
+
+        GameContent.WriteBundle("ui/missing.unity3d", "Sprite icon\n");
+        rm.LoadAssetBundle("ui/missing.unity3d", item => called = true);
+        EngineLoop.RunFrames(5);
+        Assert.True(called);
     }
 }

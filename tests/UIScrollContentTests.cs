@@ -26,9 +26,15 @@ namespace Tests
             scroll.Init(rightCount, page);
         }
 
+        // A drag of dx from x 300 whose last frame moved lastDx.
+        private static PointerEventData Drag(float dx, float lastDx)
+        {
+            return new PointerEventData { pressPosition = new Vector2(300, 0), position = new Vector2(300 + dx, 0), delta = new Vector2(lastDx, 0) };
+        }
+
         private static PointerEventData Drag(float dx)
         {
-            return new PointerEventData { delta = new Vector2(dx, 0) };
+            return Drag(dx, dx);
         }
 
         [Fact]
@@ -91,11 +97,12 @@ namespace Tests
         }
 
         [Fact]
-        public void EndDragGoesByTheSignOfDeltaX()
+        public void EndDragGoesByTheDirectionOfTheWholeDrag()
         {
             Build(1);
 
-            scroll.OnEndDrag(Drag(-3));
+            // Dragged left, then held still before letting go.
+            scroll.OnEndDrag(Drag(-30, 0));
             EngineLoop.RunFrames(30);
             Assert.Equal(1, shown[1].index);
             Assert.Equal(0f, shown[1].go.transform.localPosition.x);

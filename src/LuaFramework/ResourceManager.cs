@@ -185,14 +185,19 @@ namespace LuaFramework {
 
             string ap;
 
-            // With an empty necessaryAssets list no load callback fires, so initializeCall is not
-            // invoked from here.
+            // With an empty necessaryAssets list no load callback fires, so initializeCall is
+            // invoked below instead.
             for (int i = 0; i < necessaryAssets.Count; i++)
             {
                 ap = necessaryAssets[i];
 
                 LoadAssetBundle(ap, LoadNecessaryAssetFinished, false);
                 
+            }
+
+            if (necessaryAssets.Count == 0 && initializeCall != null)
+            {
+                initializeCall();
             }
 
 
@@ -353,8 +358,10 @@ namespace LuaFramework {
             case RuntimePlatform.OSXWebPlayer:
             case RuntimePlatform.WindowsWebPlayer:
                 return "WebPlayer";
+			case RuntimePlatform.WindowsEditor:
 			case RuntimePlatform.WindowsPlayer:
 				return "Windows";
+			case RuntimePlatform.OSXEditor:
 			case RuntimePlatform.OSXPlayer:
 				return "OSX";
 			default:

@@ -16,7 +16,9 @@ namespace UnityEngine
         OSXWebPlayer,
         WindowsWebPlayer,
         IPhonePlayer,
-        Android
+        Android,
+        OSXEditor,
+        WindowsEditor
     }
 
     /// <summary>

@@ -66,6 +66,13 @@ namespace UnityEngine.EventSystems
         /// How far the pointer moved since the last event.
         /// </summary>
         public Vector2 delta { get; set; }
+
+        /// <summary>
+        /// Where the pointer is now, and where it was pressed.
+        /// </summary>
+        public Vector2 position { get; set; }
+
+        public Vector2 pressPosition { get; set; }
     }
 
     public interface IDragHandler
