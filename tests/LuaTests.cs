@@ -1,4 +1,4 @@
-// Tests of the Lua side (job 21): the start running lua/Main.lua, and each wrap as a Lua script uses
+// Tests of the Lua side: the start running lua/Main.lua, and each wrap as a Lua script uses
 // it, through a Lua state bound as LuaManager binds it.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// Tests of UIRectContent, the recycling list, with its UIRectItem entries (job 14).
+// Tests of UIRectContent, the recycling list, with its UIRectItem entries.
 
 using System.Collections.Generic;
 using UnityEngine;
