@@ -398,7 +398,7 @@ public class UIRectContent : MonoBehaviour
         }
         else
         {
-            GameObject go = GameObject.Instantiate(goItemPrefab) as GameObject;
+            GameObject go = GameObject.Instantiate(goItemPrefab);
             go.layer = content.gameObject.layer;
             go.transform.SetParent(content, false);
             item = go.AddComponent<UIRectItem>();

@@ -36,13 +36,13 @@ public class UIScrollContent : MonoBehaviour, IDragHandler, IEndDragHandler
         // pages.
         this.maxIndex = RightCount;
 
-        GameObject go = GameObject.Instantiate(Content) as GameObject;
+        GameObject go = GameObject.Instantiate(Content);
         go.transform.SetParent(this.transform);
         go.transform.localPosition = Vector3.zero;
         go.transform.localScale = Vector3.one;
         this.CurrentObj = go;
 
-        CacheObj = GameObject.Instantiate(Content) as GameObject;
+        CacheObj = GameObject.Instantiate(Content);
         CacheObj.transform.SetParent(this.transform);
         // Parked far outside the view until the first transition moves it.
         CacheObj.transform.localPosition = new Vector3(10000, 0, 0);

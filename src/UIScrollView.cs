@@ -130,13 +130,11 @@ public class UIScrollView : MonoBehaviour
     //根据位置区分出是第几个格子(横向平铺算法)
     private int IdentifyMapIndex(Vector3 point)
     {
-        int idx = 0;
         // Absolute values let negative coordinates map to the same cells. For a 256 by 144 cell,
         // point (600, -300) gives 2 + 10 * 2 = 22 with maxClo 10.
-        int row = Mathf.FloorToInt(Mathf.Abs(point.x / cellWidth));
-        int col = Mathf.FloorToInt(Mathf.Abs(point.y / cellHeight));
-        idx = row + maxClo * col;
-        return idx;
+        int col = Mathf.FloorToInt(Mathf.Abs(point.x / cellWidth));
+        int row = Mathf.FloorToInt(Mathf.Abs(point.y / cellHeight));
+        return col + maxClo * row;
     }
 
     //拖动 OnValueChanged
@@ -213,8 +211,7 @@ public class UIScrollView : MonoBehaviour
     //获取当前列表中 滚动区域  左顶 位置的数据下标
     private int GetCurTopLeftIndex()
     {
-        int curMapIndex = IdentifyMapIndex(content.anchoredPosition);
-        return curMapIndex;
+        return IdentifyMapIndex(content.anchoredPosition);
     }
 
     private List<int> GetCurDisplayIndex()
@@ -303,7 +300,7 @@ public class UIScrollView : MonoBehaviour
             Debug.LogError("异常。UIScrollView.cs addChild(goPrefab = null  || parent = null)");
             return null;
         }
-        GameObject go = GameObject.Instantiate(goPrefab) as GameObject;
+        GameObject go = GameObject.Instantiate(goPrefab);
         go.layer = parent.gameObject.layer;
         // Passing false keeps the prefab's local values, so its scale stays relative to content.
         go.transform.SetParent(parent, false);

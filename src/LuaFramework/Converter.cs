@@ -101,11 +101,10 @@ namespace LuaFramework {
         /// </summary>
         private static int swapByteOrder(int value) {
             // The masks drop the sign bits that an arithmetic right shift on int copies in.
-            int result = (int)(((0xFF & (value >> 24)) |
+            return (int)(((0xFF & (value >> 24)) |
            (0xFF00 & (value >> 8)) |
            (0xFF0000 & (value << 8)) |
            (0xFF000000 & (value << 24))));
-            return result;
         }
 
         private static Int64 swapByteOrder(Int64 value) {
@@ -129,11 +128,10 @@ namespace LuaFramework {
         }
 
         private static uint swapByteOrder(uint value) {
-            uint result = (uint)(((0xFF & (value >> 24)) |
+            return ((0xFF & (value >> 24)) |
                                    (0xFF00 & (value >> 8)) |
                                    (0xFF0000 & (value << 8)) |
-                                   (0xFF000000 & (value << 24))));
-            return result;
+                                   (0xFF000000 & (value << 24)));
         }
 
         private static double swapByteOrder(double value) {

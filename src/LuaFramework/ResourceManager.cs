@@ -244,7 +244,7 @@ namespace LuaFramework {
             }
             else
             {
-                LoadedAssetBundle downloadingItem = null; ;
+                LoadedAssetBundle downloadingItem = null;
                 m_DownloadingAssetBundleItems.TryGetValue(assetBundleName, out downloadingItem);
 
                 // A bundle still in flight gets the callback queued and one more reference. No
@@ -280,7 +280,7 @@ namespace LuaFramework {
         {
             // "type|path" selects the resource type, e.g. "X|ui/a.unity3d" becomes
             // GetFilePath("X", "ui/a.unity3d"). No '|' or more than one falls back to "PLATFROM_".
-            string[] pathArr = assetBundlePath.Split('|'); ;
+            string[] pathArr = assetBundlePath.Split('|');
 
             if (pathArr.Length == 2)
             {
@@ -336,9 +336,7 @@ namespace LuaFramework {
         {
             get { 
                 // Lower-cased to match the folder names used in paths, e.g. "iOS" becomes "ios".
-                string s = GetPlatformFolderForAssetBundles(Application.platform);
-                s = s.ToLower();
-                return s; 
+                return GetPlatformFolderForAssetBundles(Application.platform).ToLower();
             }
         }
 
@@ -455,7 +453,7 @@ namespace LuaFramework {
             else // 如果正在加载中
             {
 
-                LoadedAssetBundle downloadingItem = null; ;
+                LoadedAssetBundle downloadingItem = null;
                 m_DownloadingAssetBundleItems.TryGetValue(assetBundleName, out downloadingItem);
 
                 if (downloadingItem != null)
